@@ -150,8 +150,13 @@ namespace UnityEngine
                 if (!routines.Contains(r)) continue;
                 if (!r.owner || !r.owner.gameObject.activeInHierarchy)
                     routines.Remove(r);
-                else if (r.frame < frame && Time.time >= r.resume - 0.001f && !Advance(r))
-                    routines.Remove(r);
+                else if (r.frame < frame && Time.time >= r.resume - 0.001f)
+                {
+                    bool running = false;
+                    try { running = Advance(r); }
+                    catch (Exception e) { Console.Error.WriteLine(e); }
+                    if (!running) routines.Remove(r);
+                }
             }
         }
 
