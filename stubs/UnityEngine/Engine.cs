@@ -29,8 +29,7 @@ namespace UnityEngine
             {
                 frame++;
                 Time.time = frame * Time.deltaTime;
-                List<Behaviour> live = GameObject.all.Where(g => g.activeInHierarchy)
-                    .SelectMany(g => g.components.OfType<Behaviour>()).ToList();
+                List<Behaviour> live = Live<Behaviour>();
                 foreach (Behaviour b in live.Where(b => !b.awoken))
                 {
                     b.awoken = true;
@@ -205,7 +204,7 @@ namespace UnityEngine
             touching = now;
         }
 
-        static IEnumerable<T> Live<T>() where T : Component
+        static List<T> Live<T>() where T : Component
         {
             return GameObject.all.Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<T>()).ToList();
         }
