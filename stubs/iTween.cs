@@ -45,12 +45,8 @@ public class iTween : MonoBehaviour
             to = args.Contains("position") ? (Vector3)args["position"] : new Vector3(from.x, Convert.ToSingle(args["y"]), from.z);
         }
         float p = Mathf.Clamp01((Time.time - begin) / Convert.ToSingle(args["time"]));
-        switch ((EaseType)args["easeType"])
-        {
-            case EaseType.easeOutQuad: Position = from + (to - from) * (p * (2 - p)); break;
-            case EaseType.easeInCubic: Position = from + (to - from) * (p * p * p); break;
-            default: Position = from + (to - from) * p; break;
-        }
+        EaseType ease = (EaseType)args["easeType"];
+        Position = from + (to - from) * (ease == EaseType.easeOutQuad ? p * (2 - p) : ease == EaseType.easeInCubic ? p * p * p : p);
         if (p < 1) return;
         Destroy(this);
         if (args.Contains("onComplete")) gameObject.SendMessage((string)args["onComplete"], null);

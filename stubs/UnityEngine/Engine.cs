@@ -204,7 +204,8 @@ namespace UnityEngine
             touching = now;
         }
 
-        static List<T> Live<T>() where T : Component
+        // The components of type T on active objects.
+        internal static List<T> Live<T>() where T : Component
         {
             return GameObject.all.Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<T>()).ToList();
         }

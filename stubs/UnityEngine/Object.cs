@@ -32,8 +32,7 @@ namespace UnityEngine
 
         public static Object FindObjectOfType(Type type)
         {
-            return GameObject.all.Where(g => g.activeInHierarchy).SelectMany(g => g.components)
-                .FirstOrDefault(c => type.IsInstanceOfType(c));
+            return Engine.Live<Component>().FirstOrDefault(c => type.IsInstanceOfType(c));
         }
     }
 
