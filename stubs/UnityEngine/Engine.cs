@@ -185,10 +185,7 @@ namespace UnityEngine
             foreach (Tuple<Collider, Collider> p in now.Where(p => !touching.Contains(p)))
             {
                 if (p.Item1.isTrigger || p.Item2.isTrigger)
-                {
-                    p.Item1.gameObject.SendMessage("OnTriggerEnter", p.Item2);
-                    p.Item2.gameObject.SendMessage("OnTriggerEnter", p.Item1);
-                }
+                    Triggers(p, "OnTriggerEnter");
                 else
                 {
                     p.Item1.gameObject.SendMessage("OnCollisionEnter", new Collision { gameObject = p.Item2.gameObject });
@@ -197,11 +194,15 @@ namespace UnityEngine
             }
             foreach (Tuple<Collider, Collider> p in touching.Where(p => !now.Contains(p) && p.Item1 && p.Item2))
                 if (p.Item1.isTrigger || p.Item2.isTrigger)
-                {
-                    p.Item1.gameObject.SendMessage("OnTriggerExit", p.Item2);
-                    p.Item2.gameObject.SendMessage("OnTriggerExit", p.Item1);
-                }
+                    Triggers(p, "OnTriggerExit");
             touching = now;
+        }
+
+        // The message goes to the scripts on each collider's object, naming the other collider.
+        static void Triggers(Tuple<Collider, Collider> p, string message)
+        {
+            p.Item1.gameObject.SendMessage(message, p.Item2);
+            p.Item2.gameObject.SendMessage(message, p.Item1);
         }
 
         // The components of type T on active objects.
