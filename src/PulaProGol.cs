@@ -141,7 +141,7 @@ public class PulaProGol : MonoBehaviour {
 	}
 
 	public void DistanceBasedPula(){
-		float distance = Vector3.Distance(transform.position,GolDoBrasil.transform.position);
+		float distance = Vector3.Distance(transform.position,(UltimaAITocada && UltimaAITocada.argentina ? GolAlemao : GolDoBrasil).transform.position);
 		// Within 15 units, Pula always falls into its first band: height 2, time 0.5.
 		if(distance < 15f){
 			Pula();
@@ -149,11 +149,11 @@ public class PulaProGol : MonoBehaviour {
 	}
 
 	public void Pula(){
-		float distance = Vector3.Distance(transform.position,GolDoBrasil.transform.position);
+		float distance = Vector3.Distance(transform.position,(UltimaAITocada && UltimaAITocada.argentina ? GolAlemao : GolDoBrasil).transform.position);
 		narracao.inst.TocaNarracao("NarChute");
 		lobHeight = 8;
 		lobTime = 1;
-		// Example: at 40 units from GolDoBrasil the lob peaks at 7 over 1.6 s. The defaults of 8
+		// Example: at 40 units from the target goal the lob peaks at 7 over 1.6 s. The defaults of 8
 		// and 1 are always replaced.
 		if(distance < 18f){
 			lobHeight = 2f;

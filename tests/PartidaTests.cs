@@ -81,12 +81,14 @@ public class PartidaTests : Cena
     [InlineData(40, 7, 1.6)]
     [InlineData(60, 12, 1.8)]
     [InlineData(80, 16, 2)]
-    public void PulaLobsIntoBrazilsGoalByItsDistance(float distancia, float altura, float tempo)
+    [InlineData(20, 2, 1.2, true)]
+    public void PulaLobsIntoItsTargetGoalByItsDistance(float distancia, float altura, float tempo, bool argentina = false)
     {
         CameraFollow cf = Jogo();
         PulaProGol bola = cf.BolaPG;
-        bola.transform.position = bola.GolDoBrasil.transform.position + V(distancia, 0);
         bola.UltimaAITocada = bola.Alemaes[0];
+        bola.UltimaAITocada.argentina = argentina;
+        bola.transform.position = (argentina ? bola.GolAlemao : bola.GolDoBrasil).transform.position + V(distancia, 0);
         bola.Pula();
         float inicio = Time.time, pico = 0;
         Ate(() => { pico = Mathf.Max(pico, bola.InsideObject.transform.localPosition.y); return cf.TaNoGol; });
@@ -94,15 +96,19 @@ public class PartidaTests : Cena
         Assert.InRange(Time.time - inicio, tempo + 0.1f, tempo + 0.17f);
     }
 
-    [Fact]
-    public void DistanceBasedPulaLobsOnlyWithin15()
+    [Theory]
+    [InlineData(false)]
+    [InlineData(true)]
+    public void DistanceBasedPulaLobsOnlyWithin15OfItsTargetGoal(bool argentina)
     {
         PulaProGol bola = Jogo().BolaPG;
         bola.UltimaAITocada = bola.Alemaes[0];
-        bola.transform.position = bola.GolDoBrasil.transform.position + V(15, 0);
+        bola.UltimaAITocada.argentina = argentina;
+        GameObject gol = argentina ? bola.GolAlemao : bola.GolDoBrasil;
+        bola.transform.position = gol.transform.position + V(15, 0);
         bola.DistanceBasedPula();
         Assert.False(bola.rigidbody.isKinematic);
-        bola.transform.position = bola.GolDoBrasil.transform.position + V(14.9f, 0);
+        bola.transform.position = gol.transform.position + V(14.9f, 0);
         bola.DistanceBasedPula();
         Assert.True(bola.rigidbody.isKinematic);
     }
