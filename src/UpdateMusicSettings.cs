@@ -11,9 +11,9 @@ public class UpdateMusicSettings : MonoBehaviour
 	
 	public void RefreshMusicalChoice()
 	{
-		// Missing keys read as 0, so unsaved volumes are applied as 0.
-		float SFX = PlayerPrefs.GetFloat ("SFX");
-		float Music = PlayerPrefs.GetFloat ("Music");
+		// Unsaved volumes are applied as FirstInit's default of 1.
+		float SFX = PlayerPrefs.GetFloat ("SFX", 1f);
+		float Music = PlayerPrefs.GetFloat ("Music", 1f);
 		SoundManager.SetVolumeSFX (SFX);
 		SoundManager.SetVolumeMusic (Music);
 	}

@@ -84,6 +84,11 @@ public class MenusTests : Cena
     [Fact]
     public void VolumeSlidersShowSaveAndApplyTheVolumes()
     {
+        // On the first run, before FirstInit writes them, the volumes are full.
+        Novo<UpdateMusicSettings>();
+        Engine.Step();
+        Assert.Contains("SFX volume 1", Saida);
+        Assert.Contains("music volume 1", Saida);
         PlayerPrefs.SetFloat("Music", 0.4f);
         PlayerPrefs.SetFloat("SFX", 0.8f);
         UISlider musica = Novo<UISlider>();
