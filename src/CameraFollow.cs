@@ -21,6 +21,8 @@ public class CameraFollow : MonoBehaviour {
 	void Start () {
 		// The kick-off spot, where the ball goes back after each goal.
 		InicioBola = BolaPG.transform.position;
+		// The match is on: the narrator's random lines play until the menu is back.
+		narracao.inst.jogando = true;
 	}
 
 	public void GolDaAlemanha () {

@@ -48,7 +48,7 @@ public class narracao : MonoBehaviour {
 	{
 		if( cooldown > 0 )
 			cooldown = Mathf.MoveTowards( cooldown, 0, Time.deltaTime );
-		else if ( !narrando )
+		else if ( !narrando && jogando )
 		{
 			if( Argentina )
 			{
@@ -78,7 +78,7 @@ public class narracao : MonoBehaviour {
 	{
 		if( narrando )
 		{
-			if( QueueNarra != string.Empty )
+			if( QueueNarra == string.Empty )
 				QueueNarra = praTocar;
 			return;
 		}

@@ -25,6 +25,10 @@ public class MenusTests : Cena
             Assert.Equal(niveis[i], Application.loadedLevelName);
             Assert.Equal(niveis[i] != "MainMenu", narracao.inst.jogando);
         }
+        // Back in the menu, the match's random lines stop.
+        int linhas = Saida.Split("Aleatorio").Length;
+        Segundos(10);
+        Assert.Equal(linhas, Saida.Split("Aleatorio").Length);
         Object.FindObjectOfType<SceneFadeInOut>().Ragequit();
         Assert.Contains("Application.Quit", Saida);
     }

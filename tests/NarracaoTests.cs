@@ -7,9 +7,10 @@ public class NarracaoTests : Cena
     int Linhas(string grupo) { return Saida.Split('\n').Count(l => l.Contains("plays") && l.Contains(grupo)); }
 
     [Fact]
-    public void ARandomLinePlaysEveryNineSeconds()
+    public void ARandomLinePlaysEveryNineSecondsInTheMatch()
     {
-        narracao narrador = Novo<narracao>();
+        Jogo();
+        narracao narrador = narracao.inst;
         Segundos(8.9f);
         Assert.Equal(1, Linhas("Aleatorio"));
         Segundos(0.2f);
@@ -31,5 +32,8 @@ public class NarracaoTests : Cena
         Assert.Equal(0, Linhas("NarChute"));
         Segundos(2.3f);
         Assert.Equal(1, Linhas("NarChute"));
+        // A line asked for while another plays waits for it.
+        narrador.TocaNarracao("NarGolBrasil");
+        Ate(() => Linhas("NarGolBrasil") == 1);
     }
 }
