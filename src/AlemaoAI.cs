@@ -229,7 +229,7 @@ public class AlemaoAI : MonoBehaviour {
 							{
 								BolaPG.DistanceBasedPula();
 							}
-							if (MudaEstrat < ChanceDeGolAutomatico && MudaEstrat < ChanceDeGolAutomatico)
+							else if (MudaEstrat < ChanceDeGolAutomatico)
 							{
 								BolaPG.Pula();
 							}

@@ -88,6 +88,8 @@ public class SceneFadeInOut : MonoBehaviour {
     public void GolDaAlemanha() {
         guiTexture.pixelInset = new Rect(0, 0, Screen.width, Screen.height);
         SceneBlacking = true;
+        // A fade-in still running stops, so the two fades do not pull against each other.
+        sceneStarting = false;
         // A finished fade-in disables the texture, so it is enabled again here.
         guiTexture.enabled = true;
         // After the one-second wait at 60 fps, the black fade has only reached about 1 - 0.975^60
