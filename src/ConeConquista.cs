@@ -24,7 +24,7 @@ public class ConeConquista : MonoBehaviour {
         // actually stops repeat unlocks.
         if (JaConsegui) return;
 
-        //Se bateu com a bola E a Ãºltima bola foi tocada por um brasileiro
+        //Se bateu com a bola E a última bola foi tocada por um brasileiro
         if (collision.gameObject.tag == "Pickup") {
             // Only counts when the ball's last touch was flagged as Brazilian; a ball pushed by
             // the other side hits the cone without unlocking anything.
