@@ -20,14 +20,14 @@ public class BrasileiroAI : MonoBehaviour
     public bool chase = true;
     bool ignoreY = true;
 
-    float timeOfThrow;
+    float timeOfDecision;
     bool ParadoCone;
 
     void Start()
     {
         characterMotor = GetComponent<CharacterMotor>();
         animatorController.SetBool("Grounded", true);
-        timeOfThrow = Time.time;
+        timeOfDecision = Time.time;
         // Picking a spot here means target is set before the first Update moves toward it.
         PickNewPosition ();
     }
@@ -37,9 +37,9 @@ public class BrasileiroAI : MonoBehaviour
 
         // Every 8.35 seconds a new spot is picked; in about one interval in five the player then
         // stands still throughout.
-        if (timeOfThrow + 8.35f < Time.time) {
+        if (timeOfDecision + 8.35f < Time.time) {
 			ParadoCone = false;
-            timeOfThrow = Time.time;
+            timeOfDecision = Time.time;
             PickNewPosition ();
 
 			if (Random.value < 0.2) {

@@ -97,11 +97,11 @@ public class PulaProGol : MonoBehaviour {
 	public void AchaArgentino(){
 		float distance = 10000;
 		AlemaoAI Target = null;
-		foreach ( AlemaoAI Alemao in Argentinos){
-			if(Alemao != boleiroArgentino){
-				if(distance > Vector3.Distance(transform.position,Alemao.gameObject.transform.position)){
-					Target = Alemao;
-					distance = Vector3.Distance(transform.position,Alemao.gameObject.transform.position);
+		foreach ( AlemaoAI Argentino in Argentinos){
+			if(Argentino != boleiroArgentino){
+				if(distance > Vector3.Distance(transform.position,Argentino.gameObject.transform.position)){
+					Target = Argentino;
+					distance = Vector3.Distance(transform.position,Argentino.gameObject.transform.position);
 				}
 			}
 		}
